@@ -18,7 +18,10 @@ using System.Text;
 using System.Net.Mail;
 using System.Net.Mime;
 using CrystalDecisions.CrystalReports.Engine;
+using BusinessAccessLayer;
 
+namespace StaffTimeAttendance.Reports
+{
 public partial class Reports_ReportViewer : Base.BasePage
 {
     cls_Common objCommon = new cls_Common();
@@ -66,6 +69,26 @@ public partial class Reports_ReportViewer : Base.BasePage
     private string strLeaveWOI = string.Empty;
     private string MinExceptkHours = "";
 
+    protected override void Page_Load(object sender, EventArgs e)
+    {
+        base.Page_Load(sender, e);
+        rm = new ResourceManager(Convert.ToString(Session["Session_ActiveLanguage"]), System.Reflection.Assembly.Load("App_GlobalResources"));
+        ci = System.Threading.Thread.CurrentThread.CurrentCulture;
+        ParentLevelid = Convert.ToInt32(Request.QueryString["ParentLevelId"]);
+        LoadEmployeeInOutReport();
+        if (blnCheckDataExits)
+        {
+            rptDoc.Load(rptFileName);
+            rptDoc.SetDataSource(dtHdr);
+            rptDoc.SetDataSource(dtSource);
+            rptViewer.ReportSource = rptDoc;
+        }
+    }
+
+    private DataTable GetReportHeader()
+    {
+        return (DataTable)Session["reportHeader"];
+    }
 
     protected void btnFirst_Click(object sender, EventArgs e)
     {
@@ -186,7 +209,7 @@ public partial class Reports_ReportViewer : Base.BasePage
     protected void rptViewer_Navigate(object source, CrystalDecisions.Web.NavigateEventArgs e)
     {
     }
-    protected void Page_UnLoad(object sender, EventArgs e)
+    protected void Page_Unload(object sender, EventArgs e)
     {
         if (rptDoc != null)
         {
@@ -422,4 +445,5 @@ public partial class Reports_ReportViewer : Base.BasePage
         this.rptHeader = dt;
 
     }
+}
 }

@@ -10,6 +10,7 @@ using System.Web.SessionState;
 using System.Globalization;
 using System.Threading;
 using System.Resources;
+using BusinessAccessLayer;
 using System.Reflection;
 
 public partial class Masters_TA_UI_Master_TerminalNew : Base.BasePage, IRequiresSessionState

@@ -10,6 +10,7 @@ using System.Data.SqlClient;
 using AjaxControlToolkit;
 using DevExpress.Web;
 using DevExpress.Web.Data;
+using BusinessAccessLayer;
 public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage,System.Web.SessionState.IRequiresSessionState
 {
     Cls_CheckUser objCheckUser = new Cls_CheckUser();
@@ -39,6 +40,22 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage,
     string strlevelName, strStatusType;
     bool blnCheckEmail;
     int payrollConfig;
+
+    protected SiteMapPath site;
+    protected System.Web.UI.HtmlControls.HtmlInputHidden Hidden1;
+    protected TextBox txtEntryDate;
+    protected TextBox txt_EmployeeId;
+    protected TextBox txt_EmployeeName;
+    protected Label lbl_Header;
+    protected Label lbl_EmployeeName;
+    protected Label lbl_EmployeeId;
+    protected Label lbl_IndicatesMandatoryFields;
+    protected LinkButton btn_Search;
+    protected LinkButton btn_Back;
+    protected LinkButton btn_Save;
+    protected DropDownList ddl_Designation;
+    protected DropDownList ddl_ReportingTo;
+    protected DropDownList ddl_LeaveSancAuthority;
 
 protected override void Page_Load(object sender, EventArgs e)
     {
@@ -97,15 +114,35 @@ protected override void Page_Load(object sender, EventArgs e)
             
         }
     }
+    protected void btn_Search_Click(object sender, EventArgs e)
+    {
+        ds_EmployeeDetails = objEmployee.SelectEmployeeByCode(txt_EmployeeId.Text.Trim());
+        if (ds_EmployeeDetails.Tables[0].Rows.Count > 0)
+            txt_EmployeeName.Text = Convert.ToString(ds_EmployeeDetails.Tables[0].Rows[0]["Employee_FirstName"]);
+        else
+            ShowAlert(rm.GetString("Alert_Thereisnorecord", ci));
+    }
+
 protected void btn_Save_Click(object sender, EventArgs e)
     {
-
+        DateTime entryDate = DateTime.ParseExact(txtEntryDate.Text, Convert.ToString(Session["MDateFormat"]) + " HH:mm:ss tt", ci);
+        if (objEmployee.InsertTransfer(txt_EmployeeId.Text.Trim(), ddl_Designation.SelectedValue, ddl_ReportingTo.SelectedValue, ddl_LeaveSancAuthority.SelectedValue, entryDate) == 0)
+            ShowAlert(rm.GetString("Alert_FillDetails", ci));
     }
 
     protected void btn_Back_Click(object sender, EventArgs e)
 {
-     
+        txt_EmployeeId.Text = string.Empty;
+        txt_EmployeeName.Text = string.Empty;
+        ddl_Designation.ClearSelection();
+        ddl_ReportingTo.ClearSelection();
+        ddl_LeaveSancAuthority.ClearSelection();
 }
+
+    private void ShowAlert(string message)
+    {
+        Page.RegisterStartupScript("Alert", "<script language='javascript'>alert('" + message + "');</script>");
+    }
 
     /// <summary>
     /// Validates the User Rights
