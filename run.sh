@@ -9,6 +9,7 @@ mode=${1:-}
 [ "$mode" = start ] || [ "$mode" = test ] || { echo "usage: $0 start|test" >&2; exit 2; }
 site=$PWD/StaffTimeAttendance
 state=/tmp/stafftimeattendance
+db=stafftimeattendance
 mkdir -p "$state"
 
 missing=""
@@ -20,17 +21,16 @@ if [ -n "$missing" ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends $missing
 fi
 
-started=""
-stop() {
-    for pid in $started; do kill "$pid" 2>/dev/null || true; done
-    [ -f "$state/nginx.pid" ] && kill "$(cat "$state/nginx.pid")" 2>/dev/null || true
-    [ -n "${postgres_started:-}" ] && service postgresql stop >/dev/null || true
+stop_site() {
+    pkill -f "fastcgi-mono-server4.exe /applications=/:$site" || true
+    pkill -f "nginx -c $state/nginx.conf" || true
+    sleep 1
 }
-trap 'echo "failed; see the logs in $state" >&2; stop' ERR
-
 postgres_started=""
+if [ "$mode" = test ]; then
+    trap 'stop_site; [ -z "$postgres_started" ] || service postgresql stop' EXIT
+fi
 service postgresql status >/dev/null 2>&1 || { service postgresql start; postgres_started=1; }
-db=stafftimeattendance
 su postgres -c "psql -qtA" <<SQL
 SELECT 'CREATE ROLE $db LOGIN PASSWORD ''$db''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = '$db') \gexec
 $([ "$mode" = test ] && echo "DROP DATABASE IF EXISTS $db WITH (FORCE);")
@@ -41,12 +41,10 @@ if [ -z "$(psql -h 127.0.0.1 -U $db -qtAc "SELECT to_regclass('users')")" ]; the
     psql -h 127.0.0.1 -U $db -q -v ON_ERROR_STOP=1 -f "$site/Database/schema.sql"
 fi
 
-dotnet build "$site/StaffTimeAttendance.csproj" -nologo -v q -clp:ErrorsOnly
+dotnet build "$site/StaffTimeAttendance.csproj" -nologo -v q -clp:"ErrorsOnly;NoSummary"
 
-pkill -f "fastcgi-mono-server4.exe /applications=/:$site" || true
-[ -f "$state/nginx.pid" ] && kill "$(cat "$state/nginx.pid")" 2>/dev/null || true
+stop_site
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$state/fastcgi.log" 2>&1 &
-started="$started $!"
 cat > "$state/nginx.conf" <<CONF
 pid $state/nginx.pid;
 error_log $state/nginx-error.log;
@@ -71,12 +69,10 @@ for _ in $(seq 60); do
     curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx && break
     sleep 2
 done
-curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx
+curl -sf -o /dev/null http://127.0.0.1:8080/Login.aspx || { echo "the site did not start; see $state" >&2; exit 1; }
 
 if [ "$mode" = start ]; then
     echo "StaffTimeAttendance: http://127.0.0.1:8080/Login.aspx (user admin, password admin)"
-    exit 0
+else
+    dotnet test tests/StaffTimeAttendance.Tests.csproj -nologo
 fi
-trap stop EXIT
-trap - ERR
-dotnet test tests/StaffTimeAttendance.Tests.csproj -nologo

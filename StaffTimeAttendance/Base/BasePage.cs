@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Web;
 using System.Web.UI;
 using BusinessAccessLayer;
 
@@ -22,7 +21,11 @@ namespace Base
         {
             DataSet ds = new Cls_CheckUser().checkRights(rightId, Convert.ToInt32(Session["userGroup_Id"]), "");
             if (ds.Tables[0].Rows.Count == 0)
-                throw new HttpException(403, "Your group holds no right to this page.");
+            {
+                Response.StatusCode = 403;
+                Response.Write("Your group holds no right to this page.");
+                Response.End();
+            }
         }
 
         /// <summary>Shows the message in an alert and closes the window.</summary>
