@@ -22,13 +22,11 @@ namespace CrystalDecisions.CrystalReports.Engine
     public class ReportDocument : IDisposable
     {
         internal readonly List<DataTable> Tables = new List<DataTable>();
-        private string fileName;
 
         public void Load(string filename)
         {
             if (!File.Exists(filename))
                 throw new FileNotFoundException("Load report failed.", filename);
-            fileName = filename;
         }
 
         /// <summary>Adds a table to the report's data; the tables are rendered in the order given.</summary>
@@ -40,13 +38,11 @@ namespace CrystalDecisions.CrystalReports.Engine
         public void Close()
         {
             Tables.Clear();
-            fileName = null;
         }
 
         public object Clone()
         {
             ReportDocument copy = new ReportDocument();
-            copy.fileName = fileName;
             copy.Tables.AddRange(Tables);
             return copy;
         }
