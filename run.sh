@@ -44,7 +44,7 @@ fi
 dotnet build "$site/StaffTimeAttendance.csproj" -nologo -v q -clp:"ErrorsOnly;NoSummary"
 
 stop_site
-fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$state/fastcgi.log" 2>&1 &
+setsid fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:9000 > "$state/fastcgi.log" 2>&1 &
 cat > "$state/nginx.conf" <<CONF
 pid $state/nginx.pid;
 error_log $state/nginx-error.log;
@@ -55,6 +55,7 @@ http {
     server {
         listen 127.0.0.1:8080;
         root $site;
+        location = / { return 302 /Login.aspx; }
         location / {
             include /etc/nginx/fastcgi_params;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
