@@ -22,7 +22,7 @@ if [ -n "$missing" ]; then
 fi
 
 stop_site() {
-    pkill -f "fastcgi-mono-server4.exe /applications=/:$site" || true
+    pkill -f "fastcgi-mono-server4.exe .*/socket=tcp:127.0.0.1:9000" || true
     pkill -f "nginx -c $state/nginx.conf" || true
     sleep 1
 }
