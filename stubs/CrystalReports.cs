@@ -1,5 +1,5 @@
-// Stand-in for Crystal Reports, a renderer that no registry serves: ReportDocument holds a report file and
-// its data; CrystalReportViewer renders the data's tables as plain HTML tables, a page of rows at a time.
+// Stand-in for Crystal Reports, a renderer that no registry serves: ReportDocument checks a report file and
+// holds its data; CrystalReportViewer renders the data's tables as plain HTML tables, a page of rows at a time.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -134,13 +134,14 @@ namespace CrystalDecisions.Web
         /// <summary>Each table with the rows of the current page; a table that fits in one page stands on every page.</summary>
         protected override void RenderContents(HtmlTextWriter writer)
         {
+            int page = PageNumber;
             foreach (DataTable table in Tables)
             {
                 writer.Write("<table border=\"1\"><tr>");
                 foreach (DataColumn column in table.Columns)
                     writer.Write("<th>" + HttpUtility.HtmlEncode(column.ColumnName) + "</th>");
                 writer.Write("</tr>");
-                int first = table.Rows.Count <= RowsPerPage ? 0 : (PageNumber - 1) * RowsPerPage;
+                int first = table.Rows.Count <= RowsPerPage ? 0 : (page - 1) * RowsPerPage;
                 for (int i = first; i < Math.Min(first + RowsPerPage, table.Rows.Count); i++)
                 {
                     writer.Write("<tr>");

@@ -13,7 +13,7 @@ namespace StaffTimeAttendance.Tests
             Assert.Contains("/Login.aspx?ReturnUrl=", site.Url);
             Assert.Contains("txtPassword", site.Html);
 
-            await site.Post(new() { ["txtUserName"] = "admin", ["txtPassword"] = "admin", ["btnLogin"] = "Sign in" });
+            await site.SignIn("admin", "admin");
             Assert.EndsWith("/Masters/TA_UI/Master/TerminalNew.aspx", site.Url);
         }
 

@@ -33,8 +33,14 @@ namespace StaffTimeAttendance.Tests
         {
             Site site = new Site();
             await site.Get(page);
-            await site.Post(new Dictionary<string, string> { ["txtUserName"] = user, ["txtPassword"] = password, ["btnLogin"] = "Sign in" });
+            await site.SignIn(user, password);
             return site;
+        }
+
+        /// <summary>Fills in and sends the sign-in page's form.</summary>
+        public Task<HttpStatusCode> SignIn(string user, string password)
+        {
+            return Post(new Dictionary<string, string> { ["txtUserName"] = user, ["txtPassword"] = password, ["btnLogin"] = "Sign in" });
         }
 
         public async Task<HttpStatusCode> Get(string page)
