@@ -9,7 +9,7 @@ namespace StaffTimeAttendance
 {
     /// <summary>
     /// Signs a user in: sets the session keys that the pages read, from the user's group and from Web.config,
-    /// and returns to the page that was asked for.
+    /// and returns to the page that was asked for, if it is on this site.
     /// </summary>
     public class Login : Page
     {
@@ -30,7 +30,10 @@ namespace StaffTimeAttendance
             Session["GradeLevel"] = ds.Tables[0].Rows[0]["gradelevel"];
             foreach (string key in new string[] { "Session_ActiveLanguage", "SiteMapProvider", "MDateFormat", "IDateFormat" })
                 Session[key] = ConfigurationManager.AppSettings[key];
-            Response.Redirect(Request.QueryString["ReturnUrl"] ?? "~/Masters/TA_UI/Master/TerminalNew.aspx");
+            string returnUrl = Request.QueryString["ReturnUrl"];
+            if (returnUrl == null || !returnUrl.StartsWith("/") || returnUrl.StartsWith("//") || returnUrl.StartsWith("/\\"))
+                returnUrl = "~/Masters/TA_UI/Master/TerminalNew.aspx";
+            Response.Redirect(returnUrl);
         }
     }
 }

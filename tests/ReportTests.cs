@@ -43,9 +43,11 @@ namespace StaffTimeAttendance.Tests
         public async Task Next_and_Last_move_the_page_label_and_set_the_buttons()
         {
             Site.Sql("INSERT INTO employee (employee_id, employee_code_id, employee_firstname) VALUES (310, 'N310', 'Chitra'), (311, 'N311', 'Dev'), (312, 'N312', 'Esha');"
-                + "INSERT INTO attendance VALUES (310, '2002-03-01', 'P', 0), (311, '2002-03-01', 'P', 0), (312, '2002-03-01', 'P', 0)");
+                + "INSERT INTO attendance VALUES (310, '2002-03-01', 'P', 0), (311, '2002-03-01', 'P', 0), (312, '2002-03-01', 'P', 0);"
+                + "INSERT INTO org_levels VALUES (290, 'Group Office', NULL)");
             Site site = await Site.SignedIn(Report(3, 2002, 0));
             Assert.Contains("aspNetDisabled", site.Tag("btnFirst"));
+            Assert.Contains("<tr><td>Group Office</td></tr>", site.Html);
 
             await site.Click("btnNext");
             Assert.Equal("2/3", site.Text("lbltotal"));

@@ -15,6 +15,11 @@ namespace StaffTimeAttendance.Tests
 
             await site.SignIn("admin", "admin");
             Assert.EndsWith("/Masters/TA_UI/Master/TerminalNew.aspx", site.Url);
+
+            site = new Site();
+            await site.Get("Login.aspx?ReturnUrl=http%3a%2f%2fexample.com%2f");
+            await site.SignIn("admin", "admin");
+            Assert.EndsWith("/Masters/TA_UI/Master/TerminalNew.aspx", site.Url);
         }
 
         [Fact]

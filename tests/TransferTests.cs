@@ -61,6 +61,10 @@ namespace StaffTimeAttendance.Tests
             await site.PostBack("btn_Save", new() { ["txt_EmployeeId"] = "NOBODY" });
             Assert.Equal(transfers, Site.Sql("SELECT count(*) FROM transfer"));
             Assert.Contains("alert('Please fill in the details')", site.Html);
+
+            await site.PostBack("btn_Save", new() { ["txt_EmployeeId"] = "T400", ["txtEntryDate"] = "2026-12-11" });
+            Assert.Equal(transfers, Site.Sql("SELECT count(*) FROM transfer"));
+            Assert.Contains("alert('Please enter a valid date and time')", site.Html);
         }
 
         [Fact]

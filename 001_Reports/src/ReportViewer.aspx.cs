@@ -288,7 +288,7 @@ public partial class Reports_ReportViewer : Base.BasePage
         }
         DataSet dsRptHeader = new DataSet();
         DataTable dt1 = new DataTable();
-        if (Convert.ToInt16(this.ParentLevelid) != 0)
+        if (Convert.ToInt16(ParentLevelid) != 0)
         {
 
             dt1 = rptEmp.getHeader(ParentLevel);

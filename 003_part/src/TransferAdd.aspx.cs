@@ -125,7 +125,12 @@ protected override void Page_Load(object sender, EventArgs e)
 
 protected void btn_Save_Click(object sender, EventArgs e)
     {
-        DateTime entryDate = DateTime.ParseExact(txtEntryDate.Text, Convert.ToString(Session["MDateFormat"]) + " HH:mm:ss tt", ci);
+        DateTime entryDate;
+        if (!DateTime.TryParseExact(txtEntryDate.Text, Convert.ToString(Session["MDateFormat"]) + " HH:mm:ss tt", ci, DateTimeStyles.None, out entryDate))
+        {
+            ShowAlert(rm.GetString("Alert_PleaseentervalidDateandTime", ci));
+            return;
+        }
         if (objEmployee.InsertTransfer(txt_EmployeeId.Text.Trim(), ddl_Designation.SelectedValue, ddl_ReportingTo.SelectedValue, ddl_LeaveSancAuthority.SelectedValue, entryDate) == 0)
             ShowAlert(rm.GetString("Alert_FillDetails", ci));
     }
