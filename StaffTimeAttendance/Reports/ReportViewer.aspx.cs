@@ -174,7 +174,7 @@ public partial class Reports_ReportViewer : Base.BasePage
 
     protected void btnLast_Click(object sender, EventArgs e)
     {
-        CrystalDecisions.Web.ViewInfo rptViewInfo = rptViewer.ViewInfo; ;
+        CrystalDecisions.Web.ViewInfo rptViewInfo = rptViewer.ViewInfo;
 
         rptViewer.ShowLastPage();
         if (rptViewInfo.LastPageNumber == rptViewInfo.PageNumber)
@@ -224,8 +224,7 @@ public partial class Reports_ReportViewer : Base.BasePage
 
         string strEmp = string.Empty;
         string empType = string.Empty;
-        DataSet dsTotalWorkingDays = new DataSet();
-        dsTotalWorkingDays = rptEmp.SelectTotalWorkingDays(Convert.ToString(Request.QueryString["dtMonth"]), Convert.ToString(Request.QueryString["dtYear"]));
+        DataSet dsTotalWorkingDays = rptEmp.SelectTotalWorkingDays(Convert.ToString(Request.QueryString["dtMonth"]), Convert.ToString(Request.QueryString["dtYear"]));
         if (dsTotalWorkingDays != null && dsTotalWorkingDays.Tables.Count > 0 && dsTotalWorkingDays.Tables[0].Rows.Count > 0 && dsTotalWorkingDays.Tables[0].Rows[0]["TotalWokingDays"] != System.DBNull.Value)
         {
             int countLogDates = Convert.ToInt32(dsTotalWorkingDays.Tables[0].Rows[0]["TotalWokingDays"]);
@@ -256,9 +255,6 @@ public partial class Reports_ReportViewer : Base.BasePage
             empType = string.Empty;
         }
 
-        DataSet ds = new DataSet();
-
-
         string employeeName = Convert.ToString(Request.QueryString["EmpName"]).Replace("'", "''");
         string strMonth = Convert.ToString(Request.QueryString["dtMonth"]);
         string strYear = Convert.ToString(Request.QueryString["dtYear"]);
@@ -269,7 +265,6 @@ public partial class Reports_ReportViewer : Base.BasePage
         DataSet dsParentId; 
         if (ParentLevelid == 0)
         {
-            dsParentId = new DataSet();
             dsParentId = rptEmp.getMinLevel();
             if (dsParentId.Tables[0].Rows.Count > 0)
             {
@@ -280,25 +275,23 @@ public partial class Reports_ReportViewer : Base.BasePage
         int ParentLevel = 0;
         org_levelsEventData objorg_Levels = new org_levelsEventData();
         objorg_Levels.GetOrgParentLevels_FromID(ParentLevelid);
-        DataSet EmpidSet = new DataSet();
-        EmpidSet = objorg_Levels.GetOrgParentLevels();
-        if (EmpidSet.Tables[0].Rows.Count > 0)
+        DataSet dsOrgParentLevels = objorg_Levels.GetOrgParentLevels();
+        if (dsOrgParentLevels.Tables[0].Rows.Count > 0)
         {
-            ParentLevel = Convert.ToInt16(EmpidSet.Tables[0].Rows[0]["levelID"]);
+            ParentLevel = Convert.ToInt16(dsOrgParentLevels.Tables[0].Rows[0]["levelID"]);
         }
-        DataSet dsRptHeader = new DataSet();
-        DataTable dt1 = new DataTable();
-        if (Convert.ToInt16(ParentLevelid) != 0)
+        DataTable dtHeader = new DataTable();
+        if (ParentLevelid != 0)
         {
 
-            dt1 = rptEmp.getHeader(ParentLevel);
-            Session["reportHeader"] = dt1;
+            dtHeader = rptEmp.getHeader(ParentLevel);
+            Session["reportHeader"] = dtHeader;
         }
         else
         {
 
 
-            Session["reportHeader"] = dt1;
+            Session["reportHeader"] = dtHeader;
         }
         Session["parentLevelId"] = null;
 
@@ -346,17 +339,15 @@ public partial class Reports_ReportViewer : Base.BasePage
             dtSource.Columns.Add(dcDay);
         }
 
-        DataSet dsEmpList = new DataSet();
-        dsEmpList = rptEmp.SelectInOutEmployee(strMonth, strYear, empId, employeeName, Level, strEmp, empType, Convert.ToString(this.Session["UserGroupName"]), Convert.ToString(this.Session["GradeLevel"]),strSwipeCard);
+        DataSet dsEmpList = rptEmp.SelectInOutEmployee(strMonth, strYear, empId, employeeName, Level, strEmp, empType, Convert.ToString(this.Session["UserGroupName"]), Convert.ToString(this.Session["GradeLevel"]),strSwipeCard);
 
         if (dsEmpList.Tables[0].Rows.Count > 0)
         {
             for (int count = 0; count < dsEmpList.Tables[0].Rows.Count; count++)
             {
-                DataSet dsEmpInOut = new DataSet();
                 DataRow drEachRowEmp = dtSource.NewRow();
 
-                dsEmpInOut = rptEmp.SelectInOut(strMonth, strYear, Convert.ToString(dsEmpList.Tables[0].Rows[count]["Employee_code_id"]), employeeName, Level, strEmp, empType);
+                DataSet dsEmpInOut = rptEmp.SelectInOut(strMonth, strYear, Convert.ToString(dsEmpList.Tables[0].Rows[count]["Employee_code_id"]), employeeName, Level, strEmp, empType);
 
                 if (dsEmpInOut.Tables.Count > 0)
                 {
@@ -370,7 +361,6 @@ public partial class Reports_ReportViewer : Base.BasePage
                     }
                     if (dsEmpInOut.Tables[0].Rows.Count > 0)
                     {
-                        int totalRep = 0;
                         drEachRowEmp["Name"] = Convert.ToString(dsEmpInOut.Tables[0].Rows[0]["EmpName"]);
                         drEachRowEmp["FatherName"] = Convert.ToString(dsEmpInOut.Tables[0].Rows[0]["Father_Name"]);
                         drEachRowEmp["Designation"] = Convert.ToString(dsEmpInOut.Tables[0].Rows[0]["Designation"]);
@@ -392,22 +382,20 @@ public partial class Reports_ReportViewer : Base.BasePage
                         }
 
                         dsEmpInOut.Tables[0].DefaultView.RowFilter = "1=1";
-                        DataView dview = new DataView();
-                        dview = dsEmpInOut.Tables[0].DefaultView;
+                        DataView dview = dsEmpInOut.Tables[0].DefaultView;
                         dview.Sort = "date";
                         dsEmpInOut.Tables.Remove("Table");
                         dsEmpInOut.Tables.Add(dview.ToTable());
-                        for (int rep1 = 1; rep1 <= 31; rep1++)
+                        for (int day = 1; day <= 31; day++)
                         {
-                            totalRep = totalRep + 1;
-                            if (rep1 <= dsEmpInOut.Tables["Table"].Rows.Count)
+                            if (day <= dsEmpInOut.Tables["Table"].Rows.Count)
                             {
-                                drEachRowEmp["Day" + rep1] = Convert.ToString(dsEmpInOut.Tables["Table"].Rows[rep1 - 1]["Attendance"]).Trim();
+                                drEachRowEmp["Day" + day] = Convert.ToString(dsEmpInOut.Tables["Table"].Rows[day - 1]["Attendance"]).Trim();
 
                             }
                             else
                             {
-                                drEachRowEmp["Day" + rep1] = "";
+                                drEachRowEmp["Day" + day] = "";
 
                             }
                         }
