@@ -77,8 +77,7 @@ protected override void Page_Load(object sender, EventArgs e)
             BindDesignation();
             BindReportingToApprovalAuthority();
 
-            string strScript = "";
-            strScript = "<script language='javascript'>";
+            string strScript = "<script language='javascript'>";
             strScript = strScript + "MaxLengthh('" + rm.GetString("Alert_MaximumLengthis", ci) + "');";
             strScript = strScript + "SetAlertMessages('" + rm.GetString("Alert_FillDetails", ci) + "','" + rm.GetString("Alert_FillFromToDate", ci) + "');";
             strScript = strScript + "SetAlertCheckDate('" + rm.GetString("Alert_Validmonthdatefourdigit", ci)
@@ -104,8 +103,7 @@ protected override void Page_Load(object sender, EventArgs e)
             }
             else
             {
-                string strScript1 = string.Empty;
-                strScript1 = "<script language='javascript'>";
+                string strScript1 = "<script language='javascript'>";
                 strScript1 = strScript1 + "alert('" + rm.GetString("Msg_DefineYearSettinginOrganizationSettings", ci) + "');location.replace('../Organization Settings/Organization_YearSetting.aspx')";
                 strScript1 = strScript1 + "</script>";
                 Page.RegisterStartupScript("AlertLeavePolicyYear", strScript1);
@@ -155,7 +153,6 @@ protected void btn_Save_Click(object sender, EventArgs e)
     private void UserRights()
     {//  Checks the Validity of User 
         ds_Checkuser = objCheckUser.checkRights(22, Convert.ToInt32(Session["userGroup_Id"]), "");
-        int irowcnt = ds_Checkuser.Tables[0].Rows.Count;
     }
     #region FillLabels
     ///<summary>
@@ -184,8 +181,7 @@ protected void btn_Save_Click(object sender, EventArgs e)
     /// </summary>
     private void BindReportingToApprovalAuthority()
     {
-        DataSet ds = new DataSet();
-        ds = objEmployee.SelectReportingPersonReport();
+        DataSet ds = objEmployee.SelectReportingPersonReport();
         if (ds != null)
         {
             if (ds.Tables[0].Rows.Count > 0)
@@ -222,8 +218,7 @@ protected void btn_Save_Click(object sender, EventArgs e)
     /// </summary>
     private void BindDesignation()
     {
-        DataSet ds = new DataSet();
-        ds = objEmployee.select_CommonDesignation();
+        DataSet ds = objEmployee.select_CommonDesignation();
         if (ds != null)
         {
             if (ds.Tables[0].Rows.Count > 0)
